@@ -185,8 +185,70 @@ public class Game : MonoBehaviour
         startGame = 1;
     }
 
+    /// <summary>
+    /// "Yes" to resetting progress: everything SaveSystem stores for the story, and the per-run flags
+    /// beside it, go back to a new game's values. Purchases (BUYPARTS, Prologue.noads) are kept.
+    /// </summary>
     public void YesResetProgress()
     {
+        startGame = 0;
+        qqq = 0;
+        startSms = 0;
+        startGameTwo = 0;
+        prologueid = 0;
+        part1 = 0;
+        part2 = 0;
+        part3 = 0;
+        OnAudioPart1 = 0;
+        OnAudioPart2 = 0;
+        OnAudioPart3 = 0;
+
+        Prologue.Page = 1;
+        Prologue.Number = 0;
+        Prologue.question = 0;
+        Prologue.stage = 0;
+        Prologue.stageQ = 0;
+        Prologue.Change = 0;
+        Prologue.idChange = 0;
+        Prologue.IdOn = 0;
+        Prologue.dreams = 0;
+        Prologue.clicks = 0;
+        Prologue.IDsms = 1;
+        Prologue.clickAwake = 0;
+        Prologue.needClickAwake = 70;
+        Prologue.deadParent = 1;
+
+        PartOne.IDsmsP1 = 1;
+        PartOne.startSmsP1 = 0;
+        PartOne.PageP1 = 0;
+        PartOne.NumberP1 = 0;
+        PartOne.questionP1 = 0;
+        PartOne.ChangeP1 = 0;
+        PartOne.idChangeP1 = 0;
+        PartOne.stageP1 = 0;
+        PartOne.stageQP1 = 0;
+        PartOne.IdOnP1 = 0;
+        PartOne.eatPill = 0;
+
+        PartTwo.IDsmsP2 = 1;
+        PartTwo.startSmsP2 = 0;
+        PartTwo.PageP2 = 0;
+        PartTwo.NumberP2 = 0;
+        PartTwo.questionP2 = 0;
+        PartTwo.ChangeP2 = 0;
+        PartTwo.idChangeP2 = 0;
+        PartTwo.stageP2 = 0;
+        PartTwo.stageQP2 = 0;
+        PartTwo.HitHarry = 0;
+        PartTwo.endpart2 = 0;
+
+        PartThree.startSmsP3 = 0;
+        PartThree.PageP3 = 0;
+        PartThree.NumberP3 = 0;
+        PartThree.stageP3 = 0;
+        PartThree.stageQP3 = 0;
+        PartThree.IdOnP3 = 0;
+        PartThree.endpart3 = 0;
     }
 
     /// <summary>

@@ -410,7 +410,7 @@ public class PartThree : MonoBehaviour
             IDsmsP3 = 2;
 
             Game.qqq += 1;
-            Game.part2 = 1;
+            Game.part3 = 1;
             Invoke("OtherPanelMethod", 1.5f);
         }
 

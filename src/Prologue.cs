@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Prologue : MonoBehaviour
 {
-    public static int Page;
+    public static int Page = 1;
     /// <summary>
     /// Number counts the steps taken, from 0 before the start to 126 after the end. Every text,
     /// sound and button rule in Update keys on it.

@@ -141,7 +141,7 @@ public class SaveSystem : MonoBehaviour
 			PartTwo.IDsmsP2 = sv.IDsmsP2;
         
 			PartThree.PageP3 = sv.PageP3;
-			PartThree.PageP3 = sv.NumberP3;
+			PartThree.NumberP3 = sv.NumberP3;
 			PartThree.stageP3 = sv.stageP3;
 			PartThree.stageQP3 = sv.stageQP3; 
 			PartThree.IdOnP3 = sv.IdOnP3;
@@ -203,7 +203,7 @@ public class SaveSystem : MonoBehaviour
 		sv.IDsmsP2 = PartTwo.IDsmsP2;
 		
 		sv.PageP3 = PartThree.PageP3;
-		sv.NumberP3 = PartThree.PageP3;
+		sv.NumberP3 = PartThree.NumberP3;
 		sv.stageP3 = PartThree.stageP3;
 		sv.stageQP3 = PartThree.stageQP3; 
 		sv.IdOnP3 = PartThree.IdOnP3;
@@ -265,7 +265,7 @@ public class SaveSystem : MonoBehaviour
 		sv.IDsmsP2 = PartTwo.IDsmsP2;
 		
 		sv.PageP3 = PartThree.PageP3;
-		sv.NumberP3 = PartThree.PageP3;
+		sv.NumberP3 = PartThree.NumberP3;
 		sv.stageP3 = PartThree.stageP3;
 		sv.stageQP3 = PartThree.stageQP3; 
 		sv.IdOnP3 = PartThree.IdOnP3;
