@@ -28,7 +28,7 @@ public static class Scene
         {
             ["MainPanel"] = mainPanel,
             ["ProloguePanel"] = prologuePanel,
-            ["WarnPanel"] = new GameObject("WarnPanel"),
+            ["WarnPanel"] = Child("WarnPanel", mainPanel),
             ["PrologueEnd"] = new GameObject("PrologueEnd"),
             ["FirstSms"] = Child("FirstSms", prologuePanel),
             ["PROLOGUETEXT"] = Child("PROLOGUETEXT", prologuePanel),
@@ -39,7 +39,7 @@ public static class Scene
         };
 
         var game = Wire(host.AddComponent<Game>(), shared, name => menu.Contains(name) ? mainPanel : null);
-        var prologue = Wire(prologuePanel.AddComponent<Prologue>(), shared, name => prologuePanel);
+        var prologue = Wire(host.AddComponent<Prologue>(), shared, name => prologuePanel);
         var partOne = Wire(part1Panel.AddComponent<PartOne>(), shared, name => part1Panel);
         var partThree = Wire(part3Panel.AddComponent<PartThree>(), shared, name => part3Panel);
         host.AddComponent<SaveSystem>();
@@ -122,7 +122,11 @@ public static class Scene
             var script = PlayerLoop.Scripts.FirstOrDefault(s => name.Length == 2 && s.GetType().Name == name[0]);
             var method = script?.GetType().GetMethods().FirstOrDefault(m => m.Name == name[1] && m.GetParameters().Length == numbers.Length);
             if (method == null) Console.Error.WriteLine("No such button: " + line);
-            else method.Invoke(script, method.GetParameters().Select((p, i) => Convert.ChangeType(numbers[i], p.ParameterType)).ToArray());
+            else
+            {
+                method.Invoke(script, method.GetParameters().Select((p, i) => Convert.ChangeType(numbers[i], p.ParameterType)).ToArray());
+                PlayerLoop.Frame();
+            }
         }
         return true;
     }

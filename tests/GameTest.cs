@@ -15,8 +15,8 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
-    // The scripts' static fields as declared, read before any test runs the game.
-    static readonly (FieldInfo, object)[] declared = typeof(Game).Assembly.GetTypes()
+    // The scripts' static fields as declared, and the ad service's, read before any test runs the game.
+    static readonly (FieldInfo, object)[] declared = typeof(Game).Assembly.GetTypes().Append(typeof(UnityEngine.Advertisements.Advertisement))
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
         .Select(f => (f, f.GetValue(null))).ToArray();
 

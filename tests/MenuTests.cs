@@ -28,7 +28,7 @@ public class MenuTests : GameTest
     public void A_new_game_warns_then_opens_the_prologue_and_its_first_message()
     {
         Press("Game.open_WarnPanel");
-        Assert.True(Shown("WarnPanel"));
+        Assert.True(Shown("MainPanel/WarnPanel"));
 
         Press("Game.Continue", "Game.open_ProloguePanel");
         Assert.True(Shown("ProloguePanel"));
@@ -36,6 +36,7 @@ public class MenuTests : GameTest
 
         Press("wait 3");
         Assert.False(Shown("MainPanel"));
+        Assert.False(Shown("MainPanel/WarnPanel"));
         Assert.True(Shown("ProloguePanel/FirstSms"));
         Assert.True(Shown("ProloguePanel/PROLOGUETEXT"));
         Assert.Equal(1, Prologue.Number);
@@ -48,7 +49,7 @@ public class MenuTests : GameTest
         Assert.False(Shown("ProloguePanel"));
 
         Press("Game.Continue", "Game.open_WarnPanel");
-        Assert.False(Shown("WarnPanel"));
+        Assert.False(Shown("MainPanel/WarnPanel"));
     }
 
     [Fact]

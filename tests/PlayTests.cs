@@ -20,6 +20,13 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void Part_one_shows_the_video_ad_at_15_taps_after_a_restart()
+    {
+        InPart(1, ",\"clicks\":14");
+        Assert.Contains("Ad shown: video", Output("PartOne.NEXT"));
+    }
+
+    [Fact]
     public void No_ads_is_set_only_by_a_purchase_the_store_approves()
     {
         Assert.Contains("PaymentDeclined", Output("IAPManager.Buy_no_ads"));
@@ -46,10 +53,12 @@ public class PlayTests : GameTest
         Press("Game.Continue", "Game.open_ProloguePanel", "wait 0.1", "ClickObject.StartMotion 5");
         var text = Obj("ProloguePanel/ClickObject");
         var drift = text.GetComponent<ClickObject>().randomVector;
+        var start = text.transform.localPosition;
         Assert.Equal("+5", TextOf("ProloguePanel/ClickObject"));
+        Assert.Equal(-384f, start.y, 0.1f);
 
         Press("wait 1");
-        Assert.Equal(drift.x, text.transform.localPosition.x, 0.01f);
-        Assert.Equal(-384f + drift.y, text.transform.localPosition.y, 0.01f);
+        Assert.Equal(start.x + drift.x, text.transform.localPosition.x, 0.01f);
+        Assert.Equal(start.y + drift.y, text.transform.localPosition.y, 0.01f);
     }
 }

@@ -87,7 +87,7 @@ public class PrologueTests : GameTest
         Assert.False(On("ProloguePanel/CLICKBTTN"));
         Assert.Equal(7f, Obj("ProloguePanel/SliderAwake").GetComponent<Slider>().value);
 
-        for (var i = 0; i < 63; i++) Press("Prologue.clickAwakeMethod");
+        while (Prologue.clickAwake < 70) Press("Prologue.clickAwakeMethod");
         Press("wait 2");
         Assert.True(Shown("ProloguePanel/ContinueObj"));
         Assert.True(On("ProloguePanel/ContinueObj"));

@@ -27,8 +27,8 @@ public class SaveTests : GameTest
     public void Resetting_progress_starts_a_new_game_but_keeps_purchases()
     {
         Press("Game.Continue", "Game.open_ProloguePanel", "wait 3", "Prologue.NEXT", "Game.BuyPartsMethod");
-        Press("Game.YesResetProgress", "Game.open_WarnPanel");
-        Assert.True(Shown("WarnPanel"));
+        Press("Prologue.BackMainPanel", "Game.YesResetProgress", "Game.open_WarnPanel");
+        Assert.True(Shown("MainPanel/WarnPanel"));
 
         Restart();
         Assert.Equal((0, 0, 0), (Game.startGame, Game.qqq, Prologue.Number));
