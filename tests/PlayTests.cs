@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -55,7 +56,9 @@ public class PlayTests : GameTest
         var drift = text.GetComponent<ClickObject>().randomVector;
         var start = text.transform.localPosition;
         Assert.Equal("+5", TextOf("ProloguePanel/ClickObject"));
-        Assert.Equal(-384f, start.y, 0.1f);
+        // Reset to (0, -384), then one frame of drift.
+        Assert.Equal(drift.x * PlayerLoop.Step, start.x, 0.01f);
+        Assert.Equal(-384f + drift.y * PlayerLoop.Step, start.y, 0.01f);
 
         Press("wait 1");
         Assert.Equal(start.x + drift.x, text.transform.localPosition.x, 0.01f);
