@@ -396,10 +396,9 @@ public class PartThree : MonoBehaviour
             }
         }
 
-        // Message 46 is one past the 45 chapter messages and ends the chapter; this block runs on
-        // every frame while NumberP3 stays 46, so qqq keeps increasing and Invoke is queued again
-        // each frame.
-        if (NumberP3 == 46)
+        // Message 46 is one past the 45 chapter messages and ends the chapter; stageP3 = 1 makes
+        // this block run once.
+        if (NumberP3 == 46 && stageP3 == 0)
         {
             // Disables further taps so NEXT cannot push NumberP3 past 46 during the end sequence.
             CLICKBTTN.GetComponent<Button>().interactable = false;

@@ -550,11 +550,12 @@ public class PartOne : MonoBehaviour {
 
 
 //#################### END ############################
-		if(NumberP1 == 96){
+		if(NumberP1 == 96 && stageP1 == 0){
                     // NumberP1 96 is reached only when OtherPanelMethod moves past page 5's last
                     // message (95). Game.part1 = 1 stops OtherPanelMethod from opening another
                     // run. IDsmsP1 = 2 sends the delayed call into its clearing branch. stageP1 =
-                    // 1 keeps open_PartOnePanelTwo from starting the chapter again.
+                    // 1 ends this block and keeps open_PartOnePanelTwo from starting the chapter
+                    // again.
                     CLICKBTTN.GetComponent<Button>().interactable = false;
                     OtherPanel.SetActive(true);
                     Part1End.SetActive(true);
@@ -626,35 +627,35 @@ public class PartOne : MonoBehaviour {
 	/// </summary>
 	public void NEXT(){
 
-		// On the last message before each question, IDsmsP1 is set to 0 and questionP1 to the
-		// question number. Both keep the slot checks below from also firing on this tap. Questions
-		// then runs behind the 1.5 s cover panel and moves NumberP1 onto the question step, e.g. 9
-		// → 10.
-		if(NumberP1 == 9){
+		// On the last message before each question, unless one is already pending, IDsmsP1 is set
+		// to 0 and questionP1 to the question number. Both keep the slot checks below from also
+		// firing on this tap. Questions then runs behind the 1.5 s cover panel and moves NumberP1
+		// onto the question step, e.g. 9 → 10.
+		if(NumberP1 == 9 && questionP1 == 0){
 			IDsmsP1 = 0;
 			questionP1 = 1;
 			OtherPanel.SetActive(true);
 			Invoke("Questions", 1.5f);
 		}
-		if(NumberP1 == 19){
+		if(NumberP1 == 19 && questionP1 == 0){
 			IDsmsP1 = 0;
 			questionP1 = 2;
 			OtherPanel.SetActive(true);
 			Invoke("Questions", 1.5f);
 		}
-		if(NumberP1 == 47){
+		if(NumberP1 == 47 && questionP1 == 0){
 			IDsmsP1 = 0;
 			questionP1 = 3;
 			OtherPanel.SetActive(true);
 			Invoke("Questions", 1.5f);
 		}
-        if(NumberP1 == 57){
+        if(NumberP1 == 57 && questionP1 == 0){
 			IDsmsP1 = 0;
 			questionP1 = 4;
 			OtherPanel.SetActive(true);
 			Invoke("Questions", 1.5f);
 		}
-		if(NumberP1 == 76){
+		if(NumberP1 == 76 && questionP1 == 0){
 			IDsmsP1 = 0;
 			questionP1 = 5;
 			OtherPanel.SetActive(true);

@@ -638,11 +638,11 @@ public class Prologue : MonoBehaviour
 
 
         //PROLOGUE
-        if (Number == 125)
+        if (Number == 125 && stage == 0)
         {
-            // End of the prologue. stage = 1 stops open_ProloguePanelTwo from reopening it. IDsms
-            // = 2 makes the queued OtherPanelMethod clear the screen and move Number to 126, which
-            // ends this block.
+            // End of the prologue, run once: stage = 1 ends this block and stops
+            // open_ProloguePanelTwo from reopening it. IDsms = 2 makes the queued OtherPanelMethod
+            // clear the screen and move Number to 126.
             CLICKBTTN.GetComponent<Button>().interactable = false;
             OtherPanel.SetActive(true);
             PrologueEnd.SetActive(true);
@@ -710,19 +710,19 @@ public class Prologue : MonoBehaviour
 
     /// <summary>
     /// Handler for the main click button. The checks that end a screen come first. The question
-    /// triggers set question to nonzero and IDsms to 0, so the one-message advance at the bottom
-    /// cannot also fire in the same call.
+    /// triggers act only while no question is pending, and set question to nonzero and IDsms to 0,
+    /// so the one-message advance at the bottom cannot also fire in the same call.
     /// </summary>
     public void NEXT()
     {
         //questions
-        if (Number == 7) { IDsms = 0; question = 1; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 36) { IDsms = 0; question = 4; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 55) { IDsms = 0; question = 5; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 94) { IDsms = 0; question = 6; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 104) { IDsms = 0; question = 7; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 114) { IDsms = 0; question = 8; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
-        if (Number == 17 && Change == 2) { IDsms = 0; question = 3; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 7 && question == 0) { IDsms = 0; question = 1; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 36 && question == 0) { IDsms = 0; question = 4; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 55 && question == 0) { IDsms = 0; question = 5; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 94 && question == 0) { IDsms = 0; question = 6; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 104 && question == 0) { IDsms = 0; question = 7; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 114 && question == 0) { IDsms = 0; question = 8; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
+        if (Number == 17 && Change == 2 && question == 0) { IDsms = 0; question = 3; OtherPanel.SetActive(true); Invoke("Questions", 1.5f); }
 
         //after questions
         if (Number == 65)

@@ -12,12 +12,17 @@ public class PartsTests : GameTest
 
         PlayUntil("PartOne", "Part1Panel", () => PartOne.NumberP1 == 96);
         Press("wait 2");
-        Assert.Equal((96, 1, 1), (PartOne.NumberP1, PartOne.eatPill, Game.part1));
+        Assert.Equal((96, 1, 1, 2), (PartOne.NumberP1, PartOne.eatPill, Game.part1, Game.qqq));
         Assert.True(Shown("Part1Panel/Part1End"));
 
         Press("PartOne.BackMainPanel");
         Assert.False(Shown("Part1Panel"));
         Assert.True(Shown("MainPanel"));
+
+        // A second tap before the question is up changes nothing.
+        InPart(1, ",\"PageP1\":1,\"NumberP1\":9");
+        Press("PartOne.NEXT", "PartOne.NEXT", "wait 2");
+        Assert.Equal((10, 1), (PartOne.NumberP1, PartOne.questionP1));
     }
 
     [Fact]
@@ -45,7 +50,7 @@ public class PartsTests : GameTest
         InPart(3, ",\"part1\":1,\"part2\":1");
         PlayUntil("PartThree", "Part3Panel", () => PartThree.NumberP3 == 46);
         Press("wait 3");
-        Assert.Equal((46, 6, 1), (PartThree.NumberP3, PartThree.PageP3, Game.part3));
+        Assert.Equal((46, 6, 1, 2), (PartThree.NumberP3, PartThree.PageP3, Game.part3, Game.qqq));
         Assert.True(Shown("Part3Panel/Part3End"));
 
         Press("PartThree.BackMainPanel", "Game.open_Part3Panel");

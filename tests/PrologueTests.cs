@@ -33,8 +33,9 @@ public class PrologueTests : GameTest
         var texts = new string[3];
         foreach (var option in new[] { 1, 2 })
         {
+            // A second tap before the question is up changes nothing.
             InPrologue("\"Number\":7,\"IDsms\":7");
-            Press("Prologue.NEXT", "wait 3.5");
+            Press("Prologue.NEXT", "Prologue.NEXT", "wait 3.5");
             Assert.True(Shown("ProloguePanel/Option1"));
             Press($"Prologue.SelectOption{option}", "wait 2");
             Assert.Equal((option, 9), (Prologue.Change, Prologue.Number));
@@ -101,10 +102,10 @@ public class PrologueTests : GameTest
     public void The_prologue_ends_at_message_125_and_shows_the_parts_button()
     {
         InPrologue("\"Page\":7,\"Number\":124,\"IDsms\":9,\"Change\":14");
-        Press("Prologue.NEXT", "wait 2");
+        Press("Prologue.NEXT", "wait 4");
         Assert.True(Shown("PrologueEnd"));
         Assert.True(Shown("ProloguePanel/BackMainPanelBttn"));
-        Assert.Equal((1, 1), (Game.prologueid, Prologue.stage));
+        Assert.Equal((1, 1, 126, 2), (Game.prologueid, Prologue.stage, Prologue.Number, Game.qqq));
 
         Press("Prologue.BackMainPanel", "wait 0.1");
         Assert.False(Shown("ProloguePanel"));
