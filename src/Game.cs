@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu flow. Progress lives in static int flags (0 or 1) shared by every instance and kept across
-/// scene reloads, but not across app restarts.
+/// Menu flow. Progress lives in static int flags shared by every instance and kept across scene
+/// reloads; SaveSystem stores them between runs.
 /// </summary>
 public class Game : MonoBehaviour
 {
@@ -173,7 +173,7 @@ public class Game : MonoBehaviour
     }
 
     /// <summary>
-    /// Only sets the static flag; nothing here ties it to a store purchase or saves it.
+    /// Only sets the static flag; nothing here ties it to a store purchase.
     /// </summary>
     public void BuyPartsMethod()
     {
